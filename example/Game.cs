@@ -13,7 +13,7 @@ public class Game
     public const float FrameLength = 0.125f;
 
     /// <summary>The dots of each grid size, row by row: a pair at both ends of each row, the 6x6 orange bent over two rows.</summary>
-    public static readonly string[][] Layouts =
+    static readonly string[][] Layouts =
     {
         new[] { "R.R", "B.B", "G.G" },
         new[] { "R..R", "B..B", "G..G", "O..O" },

@@ -53,6 +53,9 @@ public class CountdownTests : GameTest
         Do("wait 1");
         Assert.Equal("14", Main.LevelVreme.text);
         Assert.True(game.LevelObjects[0].activeInHierarchy);
+        Output();
+        Do("wait 4");
+        Assert.Contains("activity ImaLiVideoReward()", Output());
     }
 
     [Fact]

@@ -3,7 +3,6 @@
 // There is no phone here: each call is written on standard output, and the activity answers as it
 // does on the phone, by UnitySendMessage to the object named "adsUnity".
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -14,7 +13,7 @@ namespace UnityEngine
             Console.WriteLine("activity " + methodName + "(" + string.Join(", ", args) + ")");
             if (methodName == "ImaLiVideoReward") UnitySendMessage("adsUnity", "IzAS_statusRewardVideo", "1");
             // The video is watched to its end.
-            if (methodName == "ShowRewardVide0") UnitySendMessage("adsUnity", "IzAS_OdgledaoVideo", args.First());
+            if (methodName == "ShowRewardVide0") UnitySendMessage("adsUnity", "IzAS_OdgledaoVideo", args[0]);
         }
 
         static void UnitySendMessage(string objectName, string methodName, object value) =>
