@@ -206,7 +206,7 @@ public class Game
     }
 
     /// <summary>One frame; the finger is down where it last was between press and release.</summary>
-    public void Frame(Action click = null)
+    void Frame(Action click = null)
     {
         Host.Pointer(finger, down);
         Host.Frame(FrameLength, click);

@@ -142,6 +142,14 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
+        /// <summary>A copy wakes and starts as a new script.</summary>
+        internal override Component Copy()
+        {
+            var copy = (MonoBehaviour)base.Copy();
+            copy.awoken = copy.started = false;
+            return copy;
+        }
+
         /// <summary>Runs the named IEnumerator method up to its first yield; Host resumes it.</summary>
         public void StartCoroutine(string methodName)
         {
