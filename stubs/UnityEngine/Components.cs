@@ -9,7 +9,7 @@ namespace UnityEngine
     /// <summary>An orthographic camera at the origin: one screen unit to one world unit.</summary>
     public class Camera : Component
     {
-        public static Camera main => Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => (Camera)FindObjectOfType(typeof(Camera));
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 

@@ -53,7 +53,7 @@ namespace UnityEngine
                     Call(script, "Start");
                 }
             try { input?.Invoke(); }
-            catch (Exception e) { Console.WriteLine(e is TargetInvocationException ? e.InnerException : e); }
+            catch (Exception e) { Log(e); }
             foreach (var script in Scripts().Where(s => s.started))
                 if (script.gameObject.activeInHierarchy) Call(script, "Update");
             foreach (var routine in Routines.ToArray())
@@ -129,7 +129,7 @@ namespace UnityEngine
             try { more = routine.steps.MoveNext(); }
             catch (Exception e)
             {
-                Console.WriteLine(e);
+                Log(e);
                 more = false;
             }
             if (!more) Routines.Remove(routine);
@@ -145,7 +145,9 @@ namespace UnityEngine
             var method = Method(script, name);
             if (method == null) return;
             try { method.Invoke(script, method.GetParameters().Length == 0 ? null : args); }
-            catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
+            catch (TargetInvocationException e) { Log(e); }
         }
+
+        static void Log(Exception e) => Console.WriteLine(e is TargetInvocationException ? e.InnerException : e);
     }
 }
