@@ -525,6 +525,8 @@ public class MainManager : MonoBehaviour
     public void Restart()
     {
         adsUnity.ShowInterstitial("Restart");
+        Time.timeScale = 1;
+        StopCoroutine("TimerDown");
         GameOverPanel.SetActive(false);
         WatchVideoPanel.SetActive(false);
         Menu.SetActive(false);

@@ -59,6 +59,16 @@ public class CountdownTests : GameTest
     }
 
     [Fact]
+    public void RestartOnTheVideoOfferReplaysWithOneCountdownAtNormalSpeed()
+    {
+        Do("wait 6", "level 0", "wait 10.5", "click MainManager.Restart");
+        Assert.False(Main.WatchVideoPanel.activeSelf);
+        Assert.Equal("9", Main.LevelVreme.text);
+        Do("wait 1");
+        Assert.Equal("8", Main.LevelVreme.text);
+    }
+
+    [Fact]
     public void DecliningTheVideoEndsInGameOver()
     {
         Do("wait 6", "level 0", "wait 10.5", "click MainManager.CloseWatchVideo");
