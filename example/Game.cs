@@ -144,13 +144,13 @@ public class Game
         (hint.DotWhite1, hint.DotWhite2) = Dots(2, "White");
         (hint.DotOrange1, hint.DotOrange2) = Dots(2, "Orange");
 
-        // A quad, drawn from inside once ReverseNormals has turned it.
+        // A quad, drawn from inside once ReverseNormals has turned it; its MeshFilter and MeshCollider
+        // come with ReverseNormals, as Unity adds a script's required components.
         var background = new GameObject("Background");
         background.AddComponent<ReverseNormals>();
         var mesh = new Mesh { normals = Enumerable.Repeat(new Vector3(0, 0, 1), 4).ToArray() };
         mesh.SetTriangles(new[] { 0, 1, 2, 0, 2, 3 }, 0);
         background.GetComponent<MeshFilter>().mesh = mesh;
-        background.AddComponent<MeshCollider>();
         Frame();
     }
 

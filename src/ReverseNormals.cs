@@ -7,6 +7,7 @@ using UnityEngine;
 /// Requires a Mesh Filter and a Mesh Collider component.
 /// </summary>
 [RequireComponent(typeof(MeshFilter))]
+[RequireComponent(typeof(MeshCollider))]
 
 public class ReverseNormals : MonoBehaviour {
 	void Start () {
