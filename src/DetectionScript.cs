@@ -357,7 +357,7 @@ public class DetectionScript : MonoBehaviour {
                         {
                             DestroyLinesBlue();
                         }
-                        else
+                        else if (BluStart)
                         {
                             UsedParts[index - 1] = true;
                             whatColor[index - 1] = "plava";
@@ -365,11 +365,11 @@ public class DetectionScript : MonoBehaviour {
                     }
                     // Reaching a dot of the same colour joins the line, so the counter goes from 1
                     // to 2. A dot of another colour erases the line.
-                    if (hit.transform.childCount > 0)
+                    if (BluStart && hit.transform.childCount > 0)
                     {
                         if (hit.transform.GetChild(0).name == "DotBlue")
                         {
-                            BluCompleted++;
+                            BluCompleted = 2;
                             AudioManager.instance.CompletedFunc();
                         }
                         else
@@ -394,17 +394,17 @@ public class DetectionScript : MonoBehaviour {
                         {
                             DestroyLinesGreen();
                         }
-                        else
+                        else if (GreenStart)
                         {
                             UsedParts[index - 1] = true;
                             whatColor[index - 1] = "zelena";
                         }
                     }
-                    if (hit.transform.childCount > 0)
+                    if (GreenStart && hit.transform.childCount > 0)
                     {
                         if (hit.transform.GetChild(0).name == "DotGreen")
                         {
-                            GreenCompleted++;
+                            GreenCompleted = 2;
                             AudioManager.instance.CompletedFunc();
                         }
                         else
@@ -428,17 +428,17 @@ public class DetectionScript : MonoBehaviour {
                         {
                             DestroyLinesOrange();
                         }
-                        else
+                        else if (OrangeStart)
                         {
                             UsedParts[index - 1] = true;
                             whatColor[index - 1] = "orange";
                         }
                     }
-                    if (hit.transform.childCount > 0)
+                    if (OrangeStart && hit.transform.childCount > 0)
                     {
                         if (hit.transform.GetChild(0).name == "DotOrange")
                         {
-                            OrangeCompleted++;
+                            OrangeCompleted = 2;
                             AudioManager.instance.CompletedFunc();//AUDIO za completed
 
                         }
@@ -463,19 +463,18 @@ public class DetectionScript : MonoBehaviour {
                         if (UsedParts[index - 1] == true)
                         {
                             DestroyLinesWhite();
-                            AudioManager.instance.CompletedFunc();
                         }
-                        else
+                        else if (WhiteStart)
                         {
                             UsedParts[index - 1] = true;
                             whatColor[index - 1] = "bela";
                         }
                     }
-                    if (hit.transform.childCount > 0)
+                    if (WhiteStart && hit.transform.childCount > 0)
                     {
                         if (hit.transform.GetChild(0).name == "DotWhite")
                         {
-                            WhiteCompleted++;
+                            WhiteCompleted = 2;
                             AudioManager.instance.CompletedFunc();//AUDIO za completed
                         }
                         else
@@ -499,17 +498,17 @@ public class DetectionScript : MonoBehaviour {
                         {
                             DestroyLinesRed();
                         }
-                        else
+                        else if (RedStart)
                         {
                             UsedParts[index - 1] = true;
                             whatColor[index - 1] = "crvena";
                         }
                     }
-                    if (hit.transform.childCount > 0)
+                    if (RedStart && hit.transform.childCount > 0)
                     {
                         if (hit.transform.GetChild(0).name == "DotRed")
                         {
-                            RedCompleted++;
+                            RedCompleted = 2;
                             AudioManager.instance.CompletedFunc();
                         }
                         else

@@ -51,6 +51,9 @@ public class PlayTests : GameTest
             Assert.Equal(2, joined[row]());
             var sounds = Output();
             Assert.Equal((4, 1), (sounds.Split("sound Loptice volume 1").Length - 1, sounds.Split("sound Completed volume 1").Length - 1));
+            // Off the reached dot and back onto it before the release keeps the line joined.
+            Do($"drag 3 {-row}", $"drag 4 {-row}");
+            Assert.Equal(2, joined[row]());
             Do("release");
             Assert.Equal(row == 4, Main.CompletedPanel.activeSelf);
         }
