@@ -12,18 +12,18 @@ public class Game
 {
     public const float FrameLength = 0.125f;
 
-    /// <summary>The dots of each grid size, row by row: a pair at both ends of each row, the 6x6 orange bent over two rows.</summary>
+    /// <summary>The dots of each grid size, row by row: a pair at both ends of each row, the 6x6 orange and light blue each over the last two rows.</summary>
     static readonly string[][] Layouts =
     {
         new[] { "R.R", "B.B", "G.G" },
         new[] { "R..R", "B..B", "G..G", "O..O" },
         new[] { "R...R", "B...B", "G...G", "W...W", "O...O" },
-        new[] { "R....R", "B....B", "G....G", "W....W", "O.....", "O....." },
+        new[] { "R....R", "B....B", "G....G", "W....W", "O....L", "O....L" },
     };
-    static readonly string[] Colours = { "Red", "Blue", "Green", "Orange", "White" };
+    static readonly string[] Colours = { "Red", "Blue", "Green", "Orange", "White", "LBlue" };
     static readonly Dictionary<string, char> LineLetters = new Dictionary<string, char>
     {
-        ["plava"] = 'b', ["zelena"] = 'g', ["crvena"] = 'r', ["orange"] = 'o', ["bela"] = 'w',
+        ["plava"] = 'b', ["zelena"] = 'g', ["crvena"] = 'r', ["orange"] = 'o', ["bela"] = 'w', ["svetloplava"] = 'l',
     };
 
     public readonly MainManager Main;
@@ -123,6 +123,8 @@ public class Game
         Detection.LineOrange.AddComponent<LineColorOrange>().Line = orange;
         Detection.LineWhite = Line(prefabs, "White", out var white);
         Detection.LineWhite.AddComponent<LineColorWhite>().Line = white;
+        Detection.LineLBlue = Line(prefabs, "LBlue", out var lightBlue);
+        Detection.LineLBlue.AddComponent<LineColorLBlue>().Line = lightBlue;
         Detection.UsedParts = new bool[9];
         Detection.whatColor = Enumerable.Repeat(string.Empty, 9).ToArray();
         Detection.Partikal = new GameObject("Partikal");

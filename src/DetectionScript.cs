@@ -32,6 +32,7 @@ public class DetectionScript : MonoBehaviour {
     public GameObject LineSpawnGreen;
     public GameObject LineSpawnOrange;
     public GameObject LineSpawnWhite;
+    public GameObject LineSpawnLBlue;
 
     /// <summary>
     /// Marks which colour the current drag extends. Release clears all of them, and erasing a
@@ -58,7 +59,7 @@ public class DetectionScript : MonoBehaviour {
     /// <summary>
     /// UsedParts and whatColor run in parallel with one entry per cell. The cell named "n" is index
     /// n-1, so cell names must run from 1 to the array length. whatColor holds the tags "plava",
-    /// "zelena", "crvena", "orange" and "bela", which the erase methods match exactly.
+    /// "zelena", "crvena", "orange", "bela" and "svetloplava", which the erase methods match exactly.
     /// </summary>
     public bool[] UsedParts;
     public string[] whatColor;
@@ -233,32 +234,33 @@ public class DetectionScript : MonoBehaviour {
                         }
                         if (hit.transform.GetChild(0).name == "DotLBlue")
                         {
-                            if (GreenCompleted == 0)
+                            if (LBlueCompleted == 0)
                             {
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnGreen = (GameObject)Instantiate(LineGreen, ParentLine.transform);
-                                LineColorGreen.instance.LineMoveStart();
-                                GreenCompleted = 1;
+                                LineSpawnLBlue = (GameObject)Instantiate(LineLBlue, ParentLine.transform);
+                                LineColorLBlue.instance.LineMoveStart();
+                                LBlueCompleted = 1;
                                 BluStart = false;
                                 RedStart = false;
-                                GreenStart = true;
+                                GreenStart = false;
+                                LBlueStart = true;
 
                                 int index = int.Parse(hit.transform.name);
                                 //Modifikuj array u kojem je sve navedeno
                                 if (UsedParts[index - 1] == true)
                                 {
-                                    DestroyLinesGreen();
+                                    DestroyLinesLBlue();
                                 }
                                 else
                                 {
                                     UsedParts[index - 1] = true;
-                                    whatColor[index - 1] = "zelena";
+                                    whatColor[index - 1] = "svetloplava";
                                 }
                             }
                             else
                             {
-                                DestroyLinesGreen();
+                                DestroyLinesLBlue();
                             }
                         }
                         if (hit.transform.GetChild(0).name == "DotRed")
@@ -319,6 +321,10 @@ public class DetectionScript : MonoBehaviour {
                             else if (whatColor[NameIndex - 1] == "bela")
                             {
                                 DestroyLinesWhite();
+                            }
+                            else if (whatColor[NameIndex - 1] == "svetloplava")
+                            {
+                                DestroyLinesLBlue();
                             }
                         }
 
@@ -518,6 +524,39 @@ public class DetectionScript : MonoBehaviour {
                     }
                     KlikName = hit.transform.name;
                 }
+                if (LBlueStart && hit.transform.name != KlikName)
+                {
+                    if (LBlueCompleted != 2)
+                    {
+                        hittingNumber++;
+                        LineColorLBlue.instance.LineMove();
+
+                        int index = int.Parse(hit.transform.name);
+                        //Modifikuj array u kojem je sve navedeno
+                        if (UsedParts[index - 1] == true)
+                        {
+                            DestroyLinesLBlue();
+                        }
+                        else if (LBlueStart)
+                        {
+                            UsedParts[index - 1] = true;
+                            whatColor[index - 1] = "svetloplava";
+                        }
+                    }
+                    if (LBlueStart && hit.transform.childCount > 0)
+                    {
+                        if (hit.transform.GetChild(0).name == "DotLBlue")
+                        {
+                            LBlueCompleted = 2;
+                            AudioManager.instance.CompletedFunc();
+                        }
+                        else
+                        {
+                            DestroyLinesLBlue();
+                        }
+                    }
+                    KlikName = hit.transform.name;
+                }
             }
         }
 
@@ -593,6 +632,20 @@ public class DetectionScript : MonoBehaviour {
                 GreenStart = false;
                 OrangeStart = false;
                 WhiteStart = false;
+            }
+            if (LBlueStart == true)
+            {
+                if (LBlueCompleted != 2)
+                {
+                    LBlueCompleted = 0;
+                    DestroyLinesLBlue();
+                }
+                BluStart = false;
+                RedStart = false;
+                GreenStart = false;
+                OrangeStart = false;
+                WhiteStart = false;
+                LBlueStart = false;
             }
 
             //Proveri kolko je polja zauzeto -> To bude radjeno u funkciji za proveru koliko puta je pocrtano, gde se dole pozove i funkcija za provere levela..
@@ -734,6 +787,29 @@ public class DetectionScript : MonoBehaviour {
        
     }
 
+    public void DestroyLinesLBlue()
+    {
+        foreach (Transform child in ParentLine.transform)
+        {
+            if (child.gameObject.name.Contains("CreateLineLBlue"))
+            {
+                GameObject go = child.gameObject;
+                Destroy(go);
+
+            }
+        }
+        LBlueStart = false;
+        LBlueCompleted = 0;
+        for (int i = 0; i < UsedParts.Length; i++)
+        {
+            if (whatColor[i] == "svetloplava")
+            {
+                UsedParts[i] = false;
+                whatColor[i] = string.Empty;
+            }
+        }
+    }
+
     /// <summary>
     /// Erases every line that holds at least one cell, whatever its colour. After the first erase
     /// that colour's cells are free, so each colour is erased only once.
@@ -763,6 +839,10 @@ public class DetectionScript : MonoBehaviour {
                 else if (whatColor[i] == "bela")
                 {
                     DestroyLinesWhite();
+                }
+                else if (whatColor[i] == "svetloplava")
+                {
+                    DestroyLinesLBlue();
                 }
             }
 

@@ -422,6 +422,7 @@ public class MainManager : MonoBehaviour
             DetectionScript.instance.WhiteCompleted = 0;
             DetectionScript.instance.GreenCompleted = 0;
             DetectionScript.instance.OrangeCompleted = 0;
+            DetectionScript.instance.LBlueCompleted = 0;
 
         }
         if(BrojLevelaSave > 31)
@@ -477,6 +478,7 @@ public class MainManager : MonoBehaviour
         DetectionScript.instance.WhiteCompleted = 0;
         DetectionScript.instance.GreenCompleted = 0;
         DetectionScript.instance.OrangeCompleted = 0;
+        DetectionScript.instance.LBlueCompleted = 0;
     }
     /// <summary>
     /// Hides the current level, stops the countdown and resets the counters, so Restart can replay
@@ -516,6 +518,7 @@ public class MainManager : MonoBehaviour
         DetectionScript.instance.WhiteCompleted = 0;
         DetectionScript.instance.GreenCompleted = 0;
         DetectionScript.instance.OrangeCompleted = 0;
+        DetectionScript.instance.LBlueCompleted = 0;
         AudioManager.instance.BackFunc();
     }
     /// <summary>
@@ -565,6 +568,7 @@ public class MainManager : MonoBehaviour
         DetectionScript.instance.WhiteCompleted = 0;
         DetectionScript.instance.GreenCompleted = 0;
         DetectionScript.instance.OrangeCompleted = 0;
+        DetectionScript.instance.LBlueCompleted = 0;
         PlayerPrefs.SetInt("BrojLevela", BrojLevelaSave);
         startTimer = true;
         StartCoroutine("TimerDown");

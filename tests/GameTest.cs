@@ -41,16 +41,21 @@ public abstract class GameTest : IDisposable
         Do("release");
     }
 
-    /// <summary>Draws the example's solution of the level on screen: each row, the 6x6 orange bent over its last two.</summary>
+    /// <summary>Draws the example's solution of the level on screen.</summary>
     protected void Solve(int size)
     {
-        for (int row = 0; row < size && !(size == 6 && row == 5); row++)
-        {
-            var path = Enumerable.Range(0, size).Select(x => (x, -row));
-            if (size == 6 && row == 4) path = path.Concat(Enumerable.Range(0, size).Reverse().Select(x => (x, -5)));
-            Draw(path.ToArray());
-        }
+        foreach (var path in Paths(size)) Draw(path);
     }
+
+    /// <summary>The example's solution: each row, the 6x6 orange and light blue each a U over the last two.</summary>
+    protected static (int x, int y)[][] Paths(int size)
+    {
+        var rows = Enumerable.Range(0, size).Select(row => Enumerable.Range(0, size).Select(x => (x, -row)).ToArray()).ToArray();
+        if (size == 6) (rows[4], rows[5]) = (U(0, 1), U(5, -1));
+        return rows;
+    }
+
+    static (int, int)[] U(int x, int step) => new[] { (x, -4), (x + step, -4), (x + 2 * step, -4), (x + 2 * step, -5), (x + step, -5), (x, -5) };
 
     /// <summary>Each cell's tag by its first letter (c for crvena, p for plava ...), '.' where free.</summary>
     protected string Cells() => string.Concat(Detection.UsedParts.Select((used, i) => used ? Detection.whatColor[i][0] : '.'));

@@ -38,24 +38,25 @@ public class PlayTests : GameTest
     [Fact]
     public void EachColourDrawsThroughTheCellCentresTakesItsCellsAndJoinsWithSounds()
     {
-        var colours = new[] { ("Red", "crvena"), ("Blue", "plava"), ("Green", "zelena"), ("White", "bela"), ("Orange", "orange") };
-        var joined = new System.Func<int>[] { () => Detection.RedCompleted, () => Detection.BluCompleted, () => Detection.GreenCompleted, () => Detection.WhiteCompleted, () => Detection.OrangeCompleted };
-        Do("level 16");
-        for (int row = 0; row < 5; row++)
+        var colours = new[] { ("Red", "crvena"), ("Blue", "plava"), ("Green", "zelena"), ("White", "bela"), ("Orange", "orange"), ("LBlue", "svetloplava") };
+        var joined = new System.Func<int>[] { () => Detection.RedCompleted, () => Detection.BluCompleted, () => Detection.GreenCompleted, () => Detection.WhiteCompleted, () => Detection.OrangeCompleted, () => Detection.LBlueCompleted };
+        Do("level 24");
+        for (int row = 0; row < 6; row++)
         {
+            var path = Paths(6)[row];
             Output();
-            Do($"press 0 {-row}", $"drag 1 {-row}", $"drag 2 {-row}", $"drag 3 {-row}", $"drag 4 {-row}");
+            Do(path.Select((p, i) => $"{(i == 0 ? "press" : "drag")} {p.x} {p.y}").ToArray());
             var line = Detection.ParentLine.transform.Cast<Transform>().Single(t => t.name == $"CreateLine{colours[row].Item1}(Clone)").GetComponent<LineRenderer>();
-            Assert.Equal(Enumerable.Range(0, 5).Select(x => ((float)x, (float)-row)), Enumerable.Range(0, line.positionCount).Select(i => (line.GetPosition(i).x, line.GetPosition(i).y)));
-            Assert.All(Enumerable.Range(row * 5, 5), i => Assert.Equal((true, colours[row].Item2), (Detection.UsedParts[i], Detection.whatColor[i])));
+            Assert.Equal(path.Select(p => ((float)p.x, (float)p.y)), Enumerable.Range(0, line.positionCount).Select(i => (line.GetPosition(i).x, line.GetPosition(i).y)));
+            Assert.All(path, p => Assert.Equal((true, colours[row].Item2), (Detection.UsedParts[-p.y * 6 + p.x], Detection.whatColor[-p.y * 6 + p.x])));
             Assert.Equal(2, joined[row]());
             var sounds = Output();
-            Assert.Equal((4, 1), (sounds.Split("sound Loptice volume 1").Length - 1, sounds.Split("sound Completed volume 1").Length - 1));
+            Assert.Equal((5, 1), (sounds.Split("sound Loptice volume 1").Length - 1, sounds.Split("sound Completed volume 1").Length - 1));
             // Off the reached dot and back onto it before the release keeps the line joined.
-            Do($"drag 3 {-row}", $"drag 4 {-row}");
+            Do($"drag {path[4].x} {path[4].y}", $"drag {path[5].x} {path[5].y}");
             Assert.Equal(2, joined[row]());
             Do("release");
-            Assert.Equal(row == 4, Main.CompletedPanel.activeSelf);
+            Assert.Equal(row == 5, Main.CompletedPanel.activeSelf);
         }
     }
 
