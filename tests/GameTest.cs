@@ -36,9 +36,15 @@ public abstract class GameTest : IDisposable
     /// <summary>Presses on the first cell, drags over the others and lifts.</summary>
     protected void Draw(params (int x, int y)[] cells)
     {
+        Trace(cells);
+        Do("release");
+    }
+
+    /// <summary>Presses on the first cell and drags over the others, the finger kept down.</summary>
+    protected void Trace((int x, int y)[] cells)
+    {
         Do($"press {cells[0].x} {cells[0].y}");
         foreach (var (x, y) in cells.Skip(1)) Do($"drag {x} {y}");
-        Do("release");
     }
 
     /// <summary>Draws the example's solution of the level on screen.</summary>

@@ -40,12 +40,13 @@ public class PlayTests : GameTest
     {
         var colours = new[] { ("Red", "crvena"), ("Blue", "plava"), ("Green", "zelena"), ("White", "bela"), ("Orange", "orange"), ("LBlue", "svetloplava") };
         var joined = new System.Func<int>[] { () => Detection.RedCompleted, () => Detection.BluCompleted, () => Detection.GreenCompleted, () => Detection.WhiteCompleted, () => Detection.OrangeCompleted, () => Detection.LBlueCompleted };
+        var paths = Paths(6);
         Do("level 24");
         for (int row = 0; row < 6; row++)
         {
-            var path = Paths(6)[row];
+            var path = paths[row];
             Output();
-            Do(path.Select((p, i) => $"{(i == 0 ? "press" : "drag")} {p.x} {p.y}").ToArray());
+            Trace(path);
             var line = Detection.ParentLine.transform.Cast<Transform>().Single(t => t.name == $"CreateLine{colours[row].Item1}(Clone)").GetComponent<LineRenderer>();
             Assert.Equal(path.Select(p => ((float)p.x, (float)p.y)), Enumerable.Range(0, line.positionCount).Select(i => (line.GetPosition(i).x, line.GetPosition(i).y)));
             Assert.All(path, p => Assert.Equal((true, colours[row].Item2), (Detection.UsedParts[-p.y * 6 + p.x], Detection.whatColor[-p.y * 6 + p.x])));
