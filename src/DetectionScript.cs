@@ -106,7 +106,7 @@ public class DetectionScript : MonoBehaviour {
                                 KlikName = hit.transform.name;
                                 // The start dot is point 1 of the new line.
                                 hittingNumber = 1;
-                                LineSpawnBlue = (GameObject)Instantiate(LineBlue, ParentLine.transform);
+                                LineSpawnBlue = Instantiate(LineBlue, ParentLine.transform);
                                 LineColorBlue.instance.LineMoveStart();
                                 BluCompleted = 1;
                                 BluStart = true;
@@ -144,7 +144,7 @@ public class DetectionScript : MonoBehaviour {
                             {
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnGreen = (GameObject)Instantiate(LineGreen, ParentLine.transform);
+                                LineSpawnGreen = Instantiate(LineGreen, ParentLine.transform);
                                 LineColorGreen.instance.LineMoveStart();
                                 GreenCompleted = 1;
                                 BluStart = false;
@@ -175,7 +175,7 @@ public class DetectionScript : MonoBehaviour {
                                 
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnOrange = (GameObject)Instantiate(LineOrange, ParentLine.transform);
+                                LineSpawnOrange = Instantiate(LineOrange, ParentLine.transform);
                                 LineColorOrange.instance.LineMoveStart();
                                 OrangeCompleted = 1;
                                 BluStart = false;
@@ -206,7 +206,7 @@ public class DetectionScript : MonoBehaviour {
                             {
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnWhite = (GameObject)Instantiate(LineWhite, ParentLine.transform);
+                                LineSpawnWhite = Instantiate(LineWhite, ParentLine.transform);
                                 LineColorWhite.instance.LineMoveStart();
                                 WhiteCompleted = 1;
                                 BluStart = false;
@@ -238,7 +238,7 @@ public class DetectionScript : MonoBehaviour {
                             {
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnLBlue = (GameObject)Instantiate(LineLBlue, ParentLine.transform);
+                                LineSpawnLBlue = Instantiate(LineLBlue, ParentLine.transform);
                                 LineColorLBlue.instance.LineMoveStart();
                                 LBlueCompleted = 1;
                                 BluStart = false;
@@ -269,7 +269,7 @@ public class DetectionScript : MonoBehaviour {
                             {
                                 KlikName = hit.transform.name;
                                 hittingNumber = 1;
-                                LineSpawnRed = (GameObject)Instantiate(LineRed, ParentLine.transform);
+                                LineSpawnRed = Instantiate(LineRed, ParentLine.transform);
                                 LineColorRed.instance.LineMoveStart();
                                 RedCompleted = 1;
                                 BluStart = false;
@@ -298,11 +298,10 @@ public class DetectionScript : MonoBehaviour {
                     {
 
                         // A tap on an empty cell that belongs to a line erases that whole line.
-                        const int index = 1;
                             int NameIndex = int.Parse(hit.transform.name);
-                            if (UsedParts[NameIndex - index] == true)
+                            if (UsedParts[NameIndex - 1] == true)
                         {
-                            if (whatColor[NameIndex - index] == "plava")
+                            if (whatColor[NameIndex - 1] == "plava")
                             {
                                 DestroyLinesBlue();
                             }
@@ -667,8 +666,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineBlue"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
@@ -693,8 +691,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineGreen"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
@@ -717,8 +714,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineRed"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
@@ -743,8 +739,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineOrange"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
@@ -768,8 +763,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineWhite"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
@@ -793,8 +787,7 @@ public class DetectionScript : MonoBehaviour {
         {
             if (child.gameObject.name.Contains("CreateLineLBlue"))
             {
-                GameObject go = child.gameObject;
-                Destroy(go);
+                Destroy(child.gameObject);
 
             }
         }
