@@ -411,7 +411,6 @@ public class MainManager : MonoBehaviour
         {
             LevelVreme.text = LevelsList[BrojLevelaSave].Timer.ToString();
             Vreme = LevelsList[BrojLevelaSave].Timer;
-            BrojLevelaSave = BrojLevelaSave;
             // "BrojLevela" holds the index of the level most recently started.
             PlayerPrefs.SetInt("BrojLevela", BrojLevelaSave);
             startTimer = true;
